@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Keeps the background music object alive across scene loads and toggles global volume.
+/// </summary>
+public class noRemove : MonoBehaviour {
+	private bool soundOn = true;
+	void Awake () {
+		DontDestroyOnLoad (transform);
+		GameObject[] objs = GameObject.FindGameObjectsWithTag ("BGSound");
+		// Removes index 1 as the duplicate; which object sits there depends on
+		// FindGameObjectsWithTag order.
+		if (objs.Length > 1) 
+		{
+			Destroy(objs[1]);
+	    }
+	}
+	public void soundOnOff(){
+		soundOn = !soundOn;
+		if(soundOn == false){
+			AudioListener.volume = 0.0f;
+		}else{
+			// AudioListener.volume is normally 0 to 1.
+			AudioListener.volume = 100.0f;
+		}
+	}
+	public bool getSoundOn(){
+		return soundOn;
+	}
+}
