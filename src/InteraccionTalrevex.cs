@@ -38,7 +38,7 @@ public class InteraccionTalrevex : MonoBehaviour {
 		
         tiempoIDLE = 0;
 		
-		StartCoroutine(controlIdle());
+		StartCoroutine("controlIdle");
 		animation.Play("Base");
     }
 	
@@ -47,8 +47,7 @@ public class InteraccionTalrevex : MonoBehaviour {
 		guiActiva = false;
 		dormido = false;
 		tiempoIDLE = 0;
-		// Started by name so that StopCoroutine("controlIdle") can stop it; the copies started by
-		// reference elsewhere are not stopped by that call.
+		// Started by name so that StopCoroutine("controlIdle") can stop it.
 		StartCoroutine("controlIdle");
 	}
 	
@@ -105,14 +104,15 @@ public class InteraccionTalrevex : MonoBehaviour {
 			Debug.Log("audio_dormir.Stop()");
 			
 			tiempoIDLE = 0;
-			StartCoroutine(controlIdle());
+			StopCoroutine("controlIdle");
+			StartCoroutine("controlIdle");
 			animation.CrossFade("Base");
         }
     }
 
     /// <summary>
-    /// Counts frame time until the inactivity limit is passed; a wake-up or touch sets dormido
-    /// false and tiempoIDLE to 0, which restarts the count in the new coroutine.
+    /// Counts frame time until the inactivity limit is passed; a wake-up or touch stops the running
+    /// count and starts a new one from tiempoIDLE 0.
     /// </summary>
     IEnumerator controlIdle()
     {
@@ -138,7 +138,8 @@ public class InteraccionTalrevex : MonoBehaviour {
 			dormido = false;
 			audio_dormir.Stop();
 			tiempoIDLE = 0;
-			StartCoroutine(controlIdle());
+			StopCoroutine("controlIdle");
+			StartCoroutine("controlIdle");
 			if (nomtocado == "Cabeza") {
 	            animation.CrossFade("Tocar_cabeza");
 	            animation.CrossFadeQueued("Base");

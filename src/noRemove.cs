@@ -20,8 +20,8 @@ public class noRemove : MonoBehaviour {
 		if(soundOn == false){
 			AudioListener.volume = 0.0f;
 		}else{
-			// AudioListener.volume is normally 0 to 1.
-			AudioListener.volume = 100.0f;
+			// AudioListener.volume runs from 0 to 1; 1 is full volume.
+			AudioListener.volume = 1.0f;
 		}
 	}
 	public bool getSoundOn(){
