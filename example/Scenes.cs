@@ -1,6 +1,7 @@
 // The scene table in build order. Unity's scene files are not written: each builder makes the objects that the
 // scripts need, with the inspector values they read. Textures are blank placeholders named after their field.
 using System;
+using System.Reflection;
 using UnityEngine;
 
 static class Scenes
@@ -29,6 +30,16 @@ static class Scenes
 		return all;
 	}
 
+	// A script as the inspector leaves it: each texture field holds a blank placeholder named after it, each style is plain.
+	static T Script<T>(string name) where T : Component
+	{
+		T script = Make(name).AddComponent<T>();
+		foreach (FieldInfo field in typeof(T).GetFields())
+			if (field.FieldType == typeof(Texture) || field.FieldType == typeof(Texture2D)) field.SetValue(script, Tex(field.Name));
+			else if (field.FieldType == typeof(GUIStyle)) field.SetValue(script, new GUIStyle());
+		return script;
+	}
+
 	static Material Mat(string name, Color color)
 	{
 		return new Material(Shader.Find(name + "Shader")) { name = name, mainTexture = Tex(name), color = color };
@@ -42,11 +53,9 @@ static class Scenes
 		return go;
 	}
 
-	static Renderer Mesh(GameObject go, params Material[] materials)
+	static void Mesh(GameObject go, params Material[] materials)
 	{
-		MeshRenderer r = go.AddComponent<MeshRenderer>();
-		r.sharedMaterials = materials;
-		return r;
+		go.AddComponent<MeshRenderer>().sharedMaterials = materials;
 	}
 
 	static GUITexture GuiTexture(string name, float x = 0.5f, float y = 0.5f)
@@ -64,12 +73,12 @@ static class Scenes
 		go.AddComponent<noRemove>();
 	}
 
-	static Camera MainCamera(string name)
+	static void MainCamera()
 	{
-		GameObject go = Make(name, 0, 0, -10);
+		GameObject go = Make("Main Camera", 0, 0, -10);
 		go.tag = "MainCamera";
 		go.AddComponent<AudioSource>();
-		return go.AddComponent<Camera>();
+		go.AddComponent<Camera>();
 	}
 
 	static void Splash()
@@ -82,14 +91,8 @@ static class Scenes
 	static void Menu()
 	{
 		BGSound();
-		MainCamera("Main Camera");
-		MenuSelection m = Make("MenuSelection").AddComponent<MenuSelection>();
-		m.emptyProgressBar = Tex("emptyProgressBar");
-		m.fullProgressBar = Tex("fullProgressBar");
-		m.texturaSplash = Tex("texturaSplash");
-		m.texturaMsgMarcador = Tex("texturaMsgMarcador");
-		m.texturaSoundOff = Tex("texturaSoundOff");
-		m.fondo = Tex("fondo");
+		MainCamera();
+		MenuSelection m = Script<MenuSelection>("MenuSelection");
 		m.b0Rect = new Rect(140, 100, 200, 60);
 		m.b1Rect = new Rect(90, 200, 300, 80);
 		m.b2Rect = new Rect(90, 300, 300, 80);
@@ -100,7 +103,6 @@ static class Scenes
 		m.msgMarcadorRect = new Rect(40, 150, 400, 300);
 		m.msgMarcadorB1 = new Rect(60, 480, 170, 70);
 		m.msgMarcadorB2 = new Rect(250, 480, 170, 70);
-		m.estiloBtnTransparente = new GUIStyle();
 	}
 
 	// TalrevexVirtual, or ColoreaATalrevex with the colouring variant's buttons and random colours.
@@ -192,19 +194,7 @@ static class Scenes
 
 	static void Compartir()
 	{
-		guiCompartir c = Make("guiCompartir").AddComponent<guiCompartir>();
-		c.fondo = Tex("fondo");
-		c.advertencia1 = Tex("advertencia1");
-		c.advertencia2 = Tex("advertencia2");
-		c.advertencia3 = Tex("advertencia3");
-		c.advertencia4 = Tex("advertencia4");
-		c.advertencia5 = Tex("advertencia5");
-		c.advertencia6 = Tex("advertencia6");
-		c.advertencia7 = Tex("advertencia7");
-		c.texMsgEnviando = Tex("texMsgEnviando");
-		c.texPreloader = Tex("texPreloader");
-		c.checkboxTexture = Tex("checkboxTexture");
-		c.bAceptarTexture = Tex("bAceptarTexture");
+		guiCompartir c = Script<guiCompartir>("guiCompartir");
 		c.advertencia1Rect = c.msgCompartida = new Rect(40, 150, 400, 300);
 		c.b1Rect = c.msgCompartida_b1 = new Rect(60, 500, 170, 70);
 		c.b2Rect = c.msgCompartida_b2 = new Rect(250, 500, 170, 70);
@@ -223,8 +213,6 @@ static class Scenes
 		c.b8Rect = new Rect(250, 600, 190, 70);
 		c.rectMsgEnviando = new Rect(40, 300, 400, 100);
 		c.rectPreloader = new Rect(200, 420, 80, 80);
-		c.estiloBtnTransparente = new GUIStyle();
-		c.estiloCajasTexto = new GUIStyle();
 	}
 
 	static void TalrevexYYo()
@@ -232,45 +220,36 @@ static class Scenes
 		GameObject plano = Make("Plano", 0, 0, 5);
 		Mesh(plano, Mat("Plano", new Color(1, 1, 1)));
 		plano.AddComponent<AbrirCamaraFondo>();
-		GameObject go = Make("CamaraDeFotos");
-		cargarLaCamaraDeFotos c = go.AddComponent<cargarLaCamaraDeFotos>();
-		c.disparoCamara = go.AddComponent<AudioSource>();
+		cargarLaCamaraDeFotos c = Script<cargarLaCamaraDeFotos>("CamaraDeFotos");
+		c.disparoCamara = c.gameObject.AddComponent<AudioSource>();
 		c.fondosFoto = Tex("fondosFoto", 3);
 		c.b1Rect = new Rect(20, 700, 80, 80);
 		c.b2Rect = new Rect(200, 700, 80, 80);
 		c.b3Rect = new Rect(380, 700, 80, 80);
 		c.b4Rect = new Rect(20, 20, 80, 80);
 		c.b5Rect = new Rect(380, 20, 80, 80);
-		c.btnPrev = Tex("btnPrev");
-		c.btnFoto = Tex("btnFoto");
-		c.btnNext = Tex("btnNext");
-		c.btnBack = Tex("btnBack");
-		c.btnWeb = Tex("btnWeb");
-		c.estiloBtnTransparente = new GUIStyle();
 		Fotomaton(null);
 		Compartir();
 	}
 
 	static void QuienEsTalrevex()
 	{
-		MenuSelection1 m = Make("MenuSelection1").AddComponent<MenuSelection1>();
-		m.texturaSplash = Tex("texturaSplash");
+		MenuSelection1 m = Script<MenuSelection1>("MenuSelection1");
 		m.b1Rect = new Rect(90, 200, 300, 80);
 		m.b2Rect = new Rect(90, 300, 300, 80);
 		m.b3Rect = new Rect(90, 400, 300, 80);
 		m.b4Rect = new Rect(90, 600, 300, 80);
-		m.estiloBtnTransparente = new GUIStyle();
 	}
 
 	static void SplashTextura()
 	{
 		BGSound();
-		Make("LoadSplashScreen").AddComponent<LoadSplashScreen>().texturaSplash = Tex("texturaSplash");
+		Script<LoadSplashScreen>("LoadSplashScreen");
 	}
 
 	static void MenuBotones()
 	{
-		MainCamera("Main Camera");
+		MainCamera();
 		botonesMenu m = GuiTexture("botonesMenu").gameObject.AddComponent<botonesMenu>();
 		m.arrancarAudio = true;
 		m.btnTalrevexVirtual = GuiTexture("btnTalrevexVirtual");
@@ -282,7 +261,7 @@ static class Scenes
 
 	static void CapturaAR()
 	{
-		MainCamera("Main Camera");
+		MainCamera();
 		adaptarGUI a = GuiTexture("adaptarGUI").gameObject.AddComponent<adaptarGUI>();
 		a.botonBack = GuiTexture("botonBack");
 		a.botonColor = GuiTexture("botonColor");

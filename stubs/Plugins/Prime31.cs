@@ -1,5 +1,4 @@
-// Stand-in for the Prime31 Facebook and Twitter plug-ins (sign-in and social services): a login succeeds unless
-// the user refuses it, and each post is printed and kept.
+// Stand-in for the Prime31 Facebook and Twitter plug-ins: a login succeeds unless the user refuses; posts are printed and kept.
 using System;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
-// Stand-in for the charity's photo upload service: takes the app's multipart form on the path it posts to, stores the
-// fields and the photo in a folder of its own and answers in text with what it stored.
+// Stand-in for the charity's photo upload service: stores the app's form and photo in a folder and answers with what it stored.
 using System.IO;
 using System.Linq;
 using System.Text;
