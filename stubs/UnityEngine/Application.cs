@@ -7,8 +7,8 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform { OSXEditor, WindowsEditor, IPhonePlayer, Android }
 	public enum KeyCode { Escape = 27 }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
-	public enum DeviceOrientation { Unknown, Portrait }
+	public enum TouchPhase { Began, Moved, Ended }
+	public enum DeviceOrientation { Portrait }
 
 	public static class Application
 	{

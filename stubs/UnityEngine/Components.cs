@@ -206,9 +206,7 @@ namespace UnityEngine
 		public void Stop() { isPlaying = false; }
 	}
 
-	public class GUIElement : Behaviour { }
-
-	public sealed class GUITexture : GUIElement
+	public sealed class GUITexture : Behaviour
 	{
 		public Texture texture;
 		public Rect pixelInset;
@@ -227,7 +225,7 @@ namespace UnityEngine
 		}
 	}
 
-	public sealed class GUIText : GUIElement
+	public sealed class GUIText : Behaviour
 	{
 		public string text;
 	}
