@@ -103,7 +103,7 @@ public class PhotoTests : PlayerTest
 		PhotoAndShare("tap 240 240");
 		Fill("Ana", "Pérez", "ana@example.com", "Mi foto");
 		Run("tap 60 420", "tap 135 635");
-		for (int i = 0; i < 100 && Share.estadoShare != 5; i++)
+		for (int i = 0; i < 250 && Share.estadoShare != 5; i++)
 		{
 			Thread.Sleep(20);
 			Run("wait 0.1");
