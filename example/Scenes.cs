@@ -58,9 +58,10 @@ static class Scenes
 		go.AddComponent<MeshRenderer>().sharedMaterials = materials;
 	}
 
-	static GUITexture GuiTexture(string name, float x = 0.5f, float y = 0.5f)
+	static GUITexture GuiTexture(string name, float x = 0.5f, float y = 0.5f, float scale = 0)
 	{
 		GUITexture t = Make(name, x, y).AddComponent<GUITexture>();
+		t.transform.localScale = new Vector3(scale, scale, 1);
 		t.texture = Tex(name);
 		return t;
 	}
@@ -184,7 +185,7 @@ static class Scenes
 	{
 		GameObject plano = Make("PlanoFoto", 0, 0, 1);
 		Mesh(plano, Mat("PlanoFoto", new Color(1, 1, 1)));
-		GUITexture foto = GuiTexture("FotoGUI", 0, 0);
+		GUITexture foto = GuiTexture("FotoGUI", 0.5f, 0.5f, 1);
 		foto.enabled = false;
 		Fotomaton f = Make("Fotomaton").AddComponent<Fotomaton>();
 		f.planoFoto = plano;

@@ -213,9 +213,12 @@ namespace UnityEngine
 
 		internal Rect ScreenRect()
 		{
+			Vector3 p = transform.position, s = transform.localScale;
 			Rect r = pixelInset;
-			r.x += transform.position.x * Screen.width;
-			r.y = Screen.height - (r.y + transform.position.y * Screen.height) - r.height;
+			r.x += (p.x - s.x / 2) * Screen.width;
+			r.width += s.x * Screen.width;
+			r.height += s.y * Screen.height;
+			r.y = Screen.height - (r.y + (p.y - s.y / 2) * Screen.height) - r.height;
 			return r;
 		}
 

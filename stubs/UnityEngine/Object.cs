@@ -120,6 +120,7 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		public Vector3 position;
+		public Vector3 localScale = new Vector3(1, 1, 1);
 		internal Vector3 euler;
 		Transform parentTransform;
 		internal List<Transform> children = new List<Transform>();

@@ -40,6 +40,7 @@ public class PhotoTests : PlayerTest
 		Assert.Equal(800, photo.height);
 		GUITexture shown = Find<Fotomaton>("Fotomaton").gt;
 		Assert.True(shown.enabled && shown.texture != null);
+		Assert.Contains(Host.screen, d => d.kind == "GUITexture" && d.rect.Equals(new Rect(0, 0, 480, 800)));
 		Assert.True(Share.mostrarShare && Shows("advertencia1"));
 		Assert.False(Shows("texturaDeBotones2"));
 		Run("tap 335 535");
