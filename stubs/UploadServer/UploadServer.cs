@@ -9,12 +9,14 @@ using Microsoft.Extensions.Logging;
 
 public static class UploadServer
 {
+	static WebApplication app;
+
 	// Starts the service on url (port 0 takes a free one), storing uploads under folder; returns the address it listens on.
 	public static string Start(string url, string folder)
 	{
 		WebApplicationBuilder builder = WebApplication.CreateBuilder();
 		builder.Logging.ClearProviders();
-		WebApplication app = builder.Build();
+		app = builder.Build();
 		app.Urls.Add(url);
 		app.MapPost("/talrevex/wsapp/app/uploadfromapp", async (HttpRequest request) =>
 		{
@@ -41,6 +43,6 @@ public static class UploadServer
 	{
 		string url = Start(args.Length > 0 ? args[0] : "http://127.0.0.1:8085", args.Length > 1 ? args[1] : "uploads");
 		System.Console.WriteLine("Upload service on " + url);
-		System.Threading.Thread.Sleep(System.Threading.Timeout.Infinite);
+		app.WaitForShutdown();
 	}
 }
