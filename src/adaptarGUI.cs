@@ -41,7 +41,7 @@ public class adaptarGUI : MonoBehaviour {
    					do {
       					screenshotCount++;
       					screenshotFilename = "screenshot" + screenshotCount + ".png";
-   					} while (System.IO.File.Exists(screenshotFilename));
+   					} while (System.IO.File.Exists(Application.persistentDataPath + "/" + screenshotFilename));
       				Application.CaptureScreenshot(screenshotFilename);
 					
 				}else if(botonAyuda.HitTest(new Vector3(touch.position.x, touch.position.y, 0))) {

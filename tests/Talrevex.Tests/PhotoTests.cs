@@ -164,6 +164,8 @@ public class PhotoTests : PlayerTest
 		Assert.Equal(Application.persistentDataPath, Find<adaptarGUI>("adaptarGUI").log.text);
 		Run("tap 410 60");
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Run("scene CapturaAR", "wait 1.1", "tap 240 700");
+		Assert.True(File.Exists(Path.Combine(Application.persistentDataPath, "screenshot3.png")));
 	}
 
 	[Fact]
