@@ -319,8 +319,11 @@ public class guiCompartir : MonoBehaviour
                 if(aceptarCheckBox){
                     GUI.DrawTexture(bCheckBoxRect,checkboxTexture);
                 }
-                // aceptarCheckBox2 is drawn but no button here toggles it; it is sent as
-                // no_recibir_info.
+                if (GUI.Button(bCheckBoxRect2, string.Empty, estiloBtnTransparente))
+                {
+                    aceptarCheckBox2 = !aceptarCheckBox2;
+                    Debug.Log("PULSADO EL BOTON CechBox2");
+                }
                 if(aceptarCheckBox2){
                     GUI.DrawTexture(bCheckBoxRect2,checkboxTexture);
                 }

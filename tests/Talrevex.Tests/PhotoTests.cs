@@ -103,7 +103,7 @@ public class PhotoTests : PlayerTest
 		int before = Directory.GetDirectories(uploads).Length;
 		PhotoAndShare("tap 240 240");
 		Fill("Ana", "Pérez", "ana@example.com", "Mi foto");
-		Run("tap 60 420", "tap 135 635");
+		Run("tap 60 420", "tap 60 480", "tap 135 635");
 		for (int i = 0; i < 250 && Share.estadoShare != 5; i++)
 		{
 			Thread.Sleep(20);
@@ -112,7 +112,7 @@ public class PhotoTests : PlayerTest
 		Assert.Equal(5, Share.estadoShare);
 		string upload = Path.Combine(uploads, before + 1 + "");
 		string fields = File.ReadAllText(Path.Combine(upload, "fields.txt"));
-		foreach (string field in new[] { "nombre=Ana", "apellido=Pérez", "email=ana@example.com", "titulo=Mi foto", "telefono=Telefono", "dni=DNI", "orientacion_camara=Portrait", "no_recibir_info=False" })
+		foreach (string field in new[] { "nombre=Ana", "apellido=Pérez", "email=ana@example.com", "titulo=Mi foto", "telefono=Telefono", "dni=DNI", "orientacion_camara=Portrait", "no_recibir_info=True" })
 			Assert.Contains(field + "\n", fields);
 		Assert.Equal(LastPhoto(), File.ReadAllBytes(Path.Combine(upload, "foto")));
 	}
