@@ -75,8 +75,6 @@ public class ShadowLibrary : MonoBehaviour {
 
         if (_notifyEndOfWait)
             NotificationCenter.DefaultCenter.PostNotification(this, "waitTimeEnd");
-
-        StopCoroutine("waitForTime");
     }
 
     #endregion

@@ -82,6 +82,13 @@ public class ShadowLibraryTests : PlayerTest
 		Assert.Equal(0, listener.ends);
 		Host.Wait(0.2f);
 		Assert.Equal(1, listener.ends);
+		Library.wait(1, true);
+		Host.Wait(0.5f);
+		Library.wait(1, true);
+		Host.Wait(0.6f);
+		Assert.Equal(2, listener.ends);
+		Host.Wait(0.5f);
+		Assert.Equal(3, listener.ends);
 	}
 
 	[Fact]
