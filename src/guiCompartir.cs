@@ -7,8 +7,8 @@ using System.Text.RegularExpressions;
 
 /// <summary>
 /// Share screen driven by estadoShare: 0 intro, 1 pick channel, 2 web form, 21 sending, 22 invalid
-/// form, 3/4 start Facebook/Twitter, 5 web done, 6 posted, 7 login failed. OnGUI only draws while
-/// mostrarShare is true.
+/// form, 3/4 start Facebook/Twitter, 5 web done, 6 posted, 7 login or send failed. OnGUI only draws
+/// while mostrarShare is true.
 /// </summary>
 public class guiCompartir : MonoBehaviour
 {
@@ -340,8 +340,8 @@ public class guiCompartir : MonoBehaviour
                     if (GUI.Button(b7Rect, string.Empty, estiloBtnTransparente))
                     {
                         Debug.Log("PULSADO EL BOTON 7");
-                        // WebPublish sets state 5 when the request finishes; 21 shows the sending
-                        // screen until then.
+                        // WebPublish sets state 5, or 7 on an error, when the request finishes; 21
+                        // shows the sending screen until then.
                         StartCoroutine(WebPublish());
                         estadoShare = 21;
                     }
@@ -600,22 +600,22 @@ public class guiCompartir : MonoBehaviour
         serv.AddField("no_recibir_info", aceptarCheckBox2.ToString());
         
         WWW webservice = new WWW(serverAddress, serv);
-        // State 5 is set once the request ends whether or not it succeeded; the response is only
-        // logged.
+        // Once the request ends, state 5 shows it shared and state 7 that it failed.
         yield return webservice;
         Debug.Log("RESPUESTA DEL SERVIDOR: " + webservice.text);
-        estadoShare = 5;
+        estadoShare = String.IsNullOrEmpty(webservice.error) ? 5 : 7;
     }
 
 
     /// <summary>
-    /// Only logs the Facebook result; it never changes estadoShare.
+    /// Logs the Facebook result; an error shows the failure screen (state 7).
     /// </summary>
     private void completionHandler(string error, object result)
     {
         if (error != null)
         {
             Debug.LogError(error);
+            estadoShare = 7;
         }
         else
         {

@@ -115,6 +115,14 @@ public class PhotoTests : PlayerTest
 		foreach (string field in new[] { "nombre=Ana", "apellido=Pérez", "email=ana@example.com", "titulo=Mi foto", "telefono=Telefono", "dni=DNI", "orientacion_camara=Portrait", "no_recibir_info=True" })
 			Assert.Contains(field + "\n", fields);
 		Assert.Equal(LastPhoto(), File.ReadAllBytes(Path.Combine(upload, "foto")));
+		Environment.SetEnvironmentVariable("WWW_BASE_URL", "http://127.0.0.1:1");
+		Run("tap 145 535", "tap 240 240", "tap 135 635");
+		for (int i = 0; i < 250 && Share.estadoShare == 21; i++)
+		{
+			Thread.Sleep(20);
+			Run("wait 0.1");
+		}
+		Assert.Equal(7, Share.estadoShare);
 	}
 
 	[Fact]
