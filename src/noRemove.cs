@@ -8,11 +8,10 @@ public class noRemove : MonoBehaviour {
 	void Awake () {
 		DontDestroyOnLoad (transform);
 		GameObject[] objs = GameObject.FindGameObjectsWithTag ("BGSound");
-		// Removes index 1 as the duplicate; which object sits there depends on
-		// FindGameObjectsWithTag order.
+		// Another BGSound is the one kept from an earlier scene, so this new copy goes.
 		if (objs.Length > 1) 
 		{
-			Destroy(objs[1]);
+			Destroy(gameObject);
 	    }
 	}
 	public void soundOnOff(){
