@@ -6,6 +6,7 @@ public class Fotomaton : MonoBehaviour {
     public GameObject planoFoto;	// el plano a mostrar y desactivar
     public GUILayer camaraDeFotoGUILayer;	// la camara a por su guilayer y desactivar
     public GUITexture gt;	// resultado de la foto
+    private Texture2D m_Texture;	// la ultima foto
     
 	// Use this for initialization
 	void Start () {
@@ -33,6 +34,7 @@ public class Fotomaton : MonoBehaviour {
 	public void FinishedSaving()
 	{
 	    Debug.Log("FIN DE GUARDARFOTO");
+	    ScreenshotManager.ScreenshotFinishedSaving -= FinishedSaving;
 	}
 	
 	
@@ -59,7 +61,8 @@ public class Fotomaton : MonoBehaviour {
         yield return new WaitForEndOfFrame();
 		
 		// Full-screen ARGB32 with mipmaps; the final true in ReadPixels recalculates them.
-		Texture2D m_Texture = new Texture2D(Screen.width, Screen.height, TextureFormat.ARGB32, true);
+		if (m_Texture) Destroy(m_Texture);
+		m_Texture = new Texture2D(Screen.width, Screen.height, TextureFormat.ARGB32, true);
 		m_Texture.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0, true);
 		// Apply uploads the pixels so the plane and the GUITexture can show them.
 		m_Texture.Apply();

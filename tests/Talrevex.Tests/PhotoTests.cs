@@ -47,8 +47,10 @@ public class PhotoTests : PlayerTest
 		Assert.False(Share.mostrarShare || shown.enabled);
 		Assert.Contains(Host.screen, d => d.texture == "texturaDeBotones2" && d.rect.Equals(new Rect(200, 700, 80, 80)));
 		string first = PlayerPrefs.GetString("rutaUltimaFoto");
+		Texture firstTexture = shown.texture;
 		Run("tap 240 740", "wait 0.2");
 		Assert.Equal(2, PlayerPrefs.GetInt("ContadorDeFotos"));
+		Assert.False((bool)firstTexture);
 		Assert.NotEqual(first, PlayerPrefs.GetString("rutaUltimaFoto"));
 	}
 
