@@ -509,6 +509,7 @@ public class guiCompartir : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         byte[] bytesJPG = jpgenc.GetBytes();
+        Destroy(texJPG);
 
         string mensaje = "¡Éste es #TALREVEX en acción! ¿Aún no le conoces? Descarga gratis la app de ONG Ejemplo en http://short.example/talrevexAndroid";
         mensaje += " Podrás rascarle la barriga, hacerle saltar, cambiarle de color o sacar un montón de fotos divertidas y compartirlas con tus amigos.";
@@ -562,6 +563,7 @@ public class guiCompartir : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         byte[] bytesJPG = jpgenc.GetBytes();
+        Destroy(texJPG);
 
         string aux_str = "¡Éste es #TALREVEX en acción! ¿Aún no le conoces? Descarga gratis la app de @ongejemplo en  http://short.example/talrevexAndroid";
 
