@@ -22,7 +22,7 @@ public class AutoRotateObject : MonoBehaviour {
 	void Update () {
 		// if model is not being clicked
 		if (rotating){
-			transform.Rotate(Vector3.up * 60.0f * Time.deltaTime * dir);
+			transform.Rotate(Vector3.up * speed * Time.deltaTime * dir);
 		}
 	}
 	

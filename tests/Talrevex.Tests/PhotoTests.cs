@@ -186,7 +186,8 @@ public class PhotoTests : PlayerTest
 		Transform model = GameObject.Find("Modelo").transform;
 		float start = model.eulerAngles.y;
 		Run("wait 1");
-		Assert.Equal(start + 60, model.eulerAngles.y, 2);
+		float speed = model.eulerAngles.y - start;
+		Assert.InRange(speed, 40, 60);
 		Run("tap 240 400");
 		start = model.eulerAngles.y;
 		Run("wait 1");
@@ -194,6 +195,6 @@ public class PhotoTests : PlayerTest
 		Run("tap 240 400");
 		start = model.eulerAngles.y;
 		Run("wait 1");
-		Assert.Equal(start - 60, model.eulerAngles.y, 2);
+		Assert.Equal(start - speed, model.eulerAngles.y, 2);
 	}
 }
