@@ -25,7 +25,7 @@ public class DeiffButton : MonoBehaviour {
 							break;
 					}
 				}
-    	 }else if (Input.GetMouseButtonDown(0)){
+    	 }else if (Input.GetMouseButtonDown(0) && guiTexture.HitTest(Input.mousePosition)){
 		 	Application.LoadLevel(targetLevel);	// Si es PC
 		 }
 	}
