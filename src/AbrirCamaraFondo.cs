@@ -13,4 +13,8 @@ public class AbrirCamaraFondo : MonoBehaviour {
 		
 		renderer.material.mainTexture = wct;
 	}
+	
+	void OnDestroy () {
+		if (wct) wct.Stop();
+	}
 }

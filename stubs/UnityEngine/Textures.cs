@@ -79,5 +79,7 @@ namespace UnityEngine
 		public WebCamTexture(string deviceName) { name = deviceName; }
 
 		public void Play() { isPlaying = true; }
+
+		public void Stop() { isPlaying = false; }
 	}
 }
