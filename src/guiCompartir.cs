@@ -169,7 +169,7 @@ public class guiCompartir : MonoBehaviour
             // may also draw its new state in the same pass.
             if (estadoShare == 0)
             {
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
 
                 GUI.Box(advertencia1Rect, advertencia1, "");
                 if (GUI.Button(b1Rect, string.Empty, estiloBtnTransparente))
@@ -195,7 +195,7 @@ public class guiCompartir : MonoBehaviour
                 // Full-screen backgrounds are drawn before the scaled matrix is set, so they use
                 // real screen pixels.
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), advertencia2);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 if (GUI.Button(b3Rect, string.Empty, estiloBtnTransparente))
                 {
                     Debug.Log("PULSADO EL BOTON 3");
@@ -235,7 +235,7 @@ public class guiCompartir : MonoBehaviour
             if (estadoShare == 2)
             {
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), advertencia3);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
             
                 GUI.SetNextControlName("nombre"); 
                 nombre = GUI.TextField(positionNombre,nombre ,estiloCajasTexto);
@@ -367,14 +367,14 @@ public class guiCompartir : MonoBehaviour
             }
 
             if(estadoShare == 21){
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 GUI.Box(rectMsgEnviando, texMsgEnviando, "");
                 GUI.Box(rectPreloader, texPreloader, "");
                 GUI.matrix = svMat;
             }
             if(estadoShare == 22){
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fondo);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 GUI.Box(advertencia1Rect, advertencia4, "");
                 GUI.matrix = svMat;
                 // The full-screen transparent button makes any tap dismiss the warning.
@@ -401,7 +401,7 @@ public class guiCompartir : MonoBehaviour
             if (estadoShare == 5)
             {
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fondo);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 GUI.Box(msgCompartida, advertencia5, "");
                 if (GUI.Button(msgCompartida_b1, string.Empty, estiloBtnTransparente))
                 {
@@ -418,7 +418,7 @@ public class guiCompartir : MonoBehaviour
             if (estadoShare == 6)
             {
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fondo);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 GUI.Box(advertencia1Rect, advertencia6, "");
                 GUI.matrix = svMat;
                 if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), string.Empty, estiloBtnTransparente))
@@ -430,7 +430,7 @@ public class guiCompartir : MonoBehaviour
             if (estadoShare == 7)
             {
                 GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), fondo);
-                GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, GUIscale);
+                GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, GUIscale);
                 GUI.Box(advertencia1Rect, advertencia7, "");
                 GUI.matrix = svMat;
                 if (GUI.Button(new Rect(0, 0, Screen.width, Screen.height), string.Empty, estiloBtnTransparente))
