@@ -34,7 +34,7 @@ public class adaptarGUI : MonoBehaviour {
 					Application.LoadLevel("Menu");
 				}else if(botonColor.HitTest(new Vector3(touch.position.x, touch.position.y, 0))) {
 				}else if(botonFoto.HitTest(new Vector3(touch.position.x, touch.position.y, 0))) {
-					log.text = ""+Application.persistentDataPath; Debug.Log(Application.persistentDataPath);
+					log.text = Application.persistentDataPath; Debug.Log(Application.persistentDataPath);
 					string screenshotFilename;
    					// Counts up until a name with no existing file is found; screenshotCount
    					// starts at 0 on each load, so the first try is screenshot1.png.

@@ -200,7 +200,7 @@ public class guiCompartir : MonoBehaviour
                 {
                     Debug.Log("PULSADO EL BOTON 3");
                     if(GoogleAnalytics.instance){
-                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel.ToString()+".4.- "+Application.loadedLevelName + " - shareWeb");
+                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel+".4.- "+Application.loadedLevelName + " - shareWeb");
                     }
                     estadoShare = 2;
                 }
@@ -208,7 +208,7 @@ public class guiCompartir : MonoBehaviour
                 {
                     Debug.Log("PULSADO EL BOTON 4");
                     if(GoogleAnalytics.instance){
-                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel.ToString()+".3.- "+Application.loadedLevelName + " - shareFaceBook");
+                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel+".3.- "+Application.loadedLevelName + " - shareFaceBook");
                     }
                     estadoShare = 3;
                 }
@@ -216,7 +216,7 @@ public class guiCompartir : MonoBehaviour
                 {
                     Debug.Log("PULSADO EL BOTON 5");
                     if(GoogleAnalytics.instance){
-                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel.ToString()+".2.- "+Application.loadedLevelName + " - shareTwitter");
+                        GoogleAnalytics.instance.LogScreen(Application.loadedLevel+".2.- "+Application.loadedLevelName + " - shareTwitter");
                     }
                     estadoShare = 4;
                 }
@@ -467,7 +467,7 @@ public class guiCompartir : MonoBehaviour
             logTime += Time.deltaTime;
             isSessionValid = FacebookAndroid.isSessionValid();
         }
-        Debug.Log("Is session valid?: " + isSessionValid.ToString());
+        Debug.Log("Is session valid?: " + isSessionValid);
         if (isSessionValid == false || logTime >= 6)
         {
             Debug.LogError("NO SE HA PODIDO HACER LOGGIN EN FACEBOOK");
@@ -483,7 +483,7 @@ public class guiCompartir : MonoBehaviour
             yield return new WaitForEndOfFrame();
             logTime += Time.deltaTime;
         }
-        Debug.Log("Is session valid?: " + isSessionValid.ToString());
+        Debug.Log("Is session valid?: " + isSessionValid);
         if (isSessionValid == false || logTime >= 10)
         {
             Debug.LogError("NO SE HA PODIDO HACER LOGGIN EN FACEBOOK");
