@@ -41,8 +41,7 @@ public class MenuSelection1 : MonoBehaviour {
 		if(GUI.Button(b1Rect, string.Empty, estiloBtnTransparente)) {
 			if(GoogleAnalytics.instance) GoogleAnalytics.instance.LogScreen("5.1.- ver vídeo");
 			Debug.Log("PULSADO EL BOTON 1");
-			string url = "http://talrevex.charity.example/2013/06/conoce-a-talrevex/";
-			Application.OpenURL(url); //abrir url web;
+			Application.OpenURL("http://talrevex.charity.example/2013/06/conoce-a-talrevex/"); //abrir url web;
 		}
 		
 		if(GUI.Button(b2Rect, string.Empty, estiloBtnTransparente)) {

@@ -190,9 +190,8 @@ public class ShadowLibrary : MonoBehaviour {
                 return -1;
             }
 
-        Vector2 v1, v2;
-        v1 = new Vector2(val1, val2);
-        v2 = new Vector2(val3, val4);
+        Vector2 v1 = new Vector2(val1, val2);
+        Vector2 v2 = new Vector2(val3, val4);
 
         return Vector2.Distance(v1, v2);
     }
@@ -251,18 +250,13 @@ public class ShadowLibrary : MonoBehaviour {
     /// <param name="resolucionImagenesGUI">Resolucion original de las imagenes (820,480 para iPhone4)</param>
     /// <returns></returns>
     public Rect colocarGUIBotonRelativo(float posLeft, float posUp, float ancho, float alto, Vector2 resolucionImagenesGUI){
-        float left = 0;
-        float top = 0;
-        float width = 0;
-        float height = 0;
-
         // The *100 and /100 cancel, so each value is a fraction of the design resolution. Example:
         // design 800x480, screen 1600x960, posLeft 400, ancho 80 give x = -800 + 0.5*1600 = 0 and
         // width 160.
-        left = ((posLeft * 100) / resolucionImagenesGUI.x) / 100;
-        top = ((posUp * 100) / resolucionImagenesGUI.y) / 100;
-        width = ((ancho * 100) / resolucionImagenesGUI.x) / 100;
-        height = ((alto * 100) / resolucionImagenesGUI.y) / 100;
+        float left = ((posLeft * 100) / resolucionImagenesGUI.x) / 100;
+        float top = ((posUp * 100) / resolucionImagenesGUI.y) / 100;
+        float width = ((ancho * 100) / resolucionImagenesGUI.x) / 100;
+        float height = ((alto * 100) / resolucionImagenesGUI.y) / 100;
 
         // The origin is shifted by half the screen, so the rectangle is measured from the screen
         // centre.
@@ -277,13 +271,9 @@ public class ShadowLibrary : MonoBehaviour {
     /// <param name="sharedSecretKey">La key compartida</param>
     /// <returns></returns>
     public string codificar(string texto, string sharedSecretKey) {
-        string textoCodificado = "";
-
         // Output format and key handling depend entirely on Crypto; descodificar needs the same
         // key to reverse it.
-        textoCodificado = Crypto.EncryptStringAES(texto, sharedSecretKey);
-
-        return textoCodificado;
+        return Crypto.EncryptStringAES(texto, sharedSecretKey);
     }
 
     /// <summary>
@@ -293,11 +283,7 @@ public class ShadowLibrary : MonoBehaviour {
     /// <param name="sharedSecretKey">La key compartida</param>
     /// <returns></returns>
     public string descodificar(string codigo, string sharedSecretKey) {
-        string textoDescodificado = "";
-
-        textoDescodificado = Crypto.DecryptStringAES(codigo, sharedSecretKey);
-
-        return textoDescodificado;
+        return Crypto.DecryptStringAES(codigo, sharedSecretKey);
     }
 
     /// <summary>

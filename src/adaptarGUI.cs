@@ -27,8 +27,7 @@ public class adaptarGUI : MonoBehaviour {
 	void Update() {
 		//TOUCH
 		if (Input.touchCount>0) {
-			Touch touch;
-			touch = Input.touches[0]; 
+			Touch touch = Input.touches[0];
 			if(touch.phase == TouchPhase.Ended) {
 				if(botonBack.HitTest(new Vector3(touch.position.x, touch.position.y, 0))) {
 					Application.LoadLevel("Menu");

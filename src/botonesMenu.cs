@@ -29,8 +29,7 @@ public class botonesMenu : MonoBehaviour {
 	void Update() {
 		//TOUCH
 		if (Input.touchCount>0) {
-			Touch touch;
-			touch = Input.touches[0]; 
+			Touch touch = Input.touches[0];
 			// Reacts on touch release of the first finger only.
 			if(touch.phase == TouchPhase.Ended) {
 				if(btnTalrevexVirtual.HitTest(new Vector3(touch.position.x, touch.position.y, 0))) {

@@ -139,9 +139,8 @@ public class guiCompartir : MonoBehaviour
 
     public static bool emailIsValid(string email)
     {
-        string expresion;
         // The match is not anchored, so IsMatch alone would accept text around an address.
-        expresion = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
+        string expresion = @"\w+([-+.']\w+)*@\w+([-.]\w+)*\.\w+([-.]\w+)*";
         if (Regex.IsMatch(email, expresion))
         {
             if (Regex.Replace(email, expresion, String.Empty).Length == 0)
