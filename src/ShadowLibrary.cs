@@ -25,13 +25,13 @@ public class ShadowLibrary : MonoBehaviour {
         // Unity's null check also treats a destroyed instance as missing, so a new GameObject is
         // created after a scene load destroys the old one.
         get {
-            // LOADManager VA A SER UNA REFERENCIA A ESTA CLASE
+            // ShadowLibraryManager VA A SER UNA REFERENCIA A ESTA CLASE
             if (!ShadowLibraryManager) {
                 // SI NO HAY, CREARLO A TRAVES DE UN GAMEOBJECT VACIO
-                GameObject _poolObject = new GameObject("Shadow Library Manager");
+                GameObject _managerObject = new GameObject("Shadow Library Manager");
                 
 				// AGREGAR EL COMPONENTE
-                ShadowLibraryManager = _poolObject.AddComponent<ShadowLibrary>();
+                ShadowLibraryManager = _managerObject.AddComponent<ShadowLibrary>();
             }
             return ShadowLibraryManager;
         }

@@ -20,10 +20,10 @@ public class cambiarColor : MonoBehaviour {
 		MaterialBaseACambiar.color = ListaDeMateriales[idx].color;
 	}
 	
-	IEnumerator CambiaDeColor(NotificationCenter.Notification id) {
+	IEnumerator CambiaDeColor(NotificationCenter.Notification n) {
 		// The notification data must hold an "id" whose text parses as an int; it must also be a
 		// valid index when random is off.
-		int id_aux = int.Parse (""+id.data["id"]);
+		int id = int.Parse (""+n.data["id"]);
 		
 		if(random)
 		{
@@ -37,7 +37,7 @@ public class cambiarColor : MonoBehaviour {
 			}
 			idx = idx2;
 		}else{
-			idx = id_aux;
+			idx = id;
 		}
 		MaterialBaseACambiar.mainTexture = ListaDeMateriales[idx].mainTexture;
 		MaterialBaseACambiar.shader = ListaDeMateriales[idx].shader;

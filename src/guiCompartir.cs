@@ -564,10 +564,10 @@ public class guiCompartir : MonoBehaviour
         byte[] bytesJPG = jpgenc.GetBytes();
         Destroy(texJPG);
 
-        string aux_str = "¡Éste es #TALREVEX en acción! ¿Aún no le conoces? Descarga gratis la app de @ongejemplo en  http://short.example/talrevexAndroid";
+        string mensaje = "¡Éste es #TALREVEX en acción! ¿Aún no le conoces? Descarga gratis la app de @ongejemplo en  http://short.example/talrevexAndroid";
 
         estadoShare = 21;
-        TwitterAndroid.postStatusUpdate(aux_str, bytesJPG);
+        TwitterAndroid.postStatusUpdate(mensaje, bytesJPG);
         yield return new WaitForEndOfFrame();
         estadoShare = 6;
     }
